@@ -11,7 +11,6 @@ namespace torneTec.PlatformObjects
 {
     using System;
     using System.Runtime.InteropServices;
-    using DEVICELib;
     using torneTec.Common.Automation;
     using torneTec.PlatformManagement.Automation;
     using torneTec.Visualization;
@@ -24,7 +23,7 @@ namespace torneTec.PlatformObjects
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     [ComVisible(true)]
     [ComDefaultInterface(typeof(IPmXCPonEthernetGeneralSettings))]
-    public class XCPonEthernetGeneralSettings : CalibrationPlatformGeneralSettings, IPmXCPonEthernetGeneralSettings
+    public partial class XCPonEthernetGeneralSettings : CalibrationPlatformGeneralSettings, IPmXCPonEthernetGeneralSettings
     {             
         /// <summary>
         /// Holds the STAInvoker

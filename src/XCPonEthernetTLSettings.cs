@@ -19,27 +19,17 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 
 using torneTec.Common.InterfaceDefinitions.DeviceInterfacesLib.XCP;
-using torneTec.Global;
 
 using torneTec.Visualization;
-using torneTec.Visualization.HelpContainer;
-using torneTec.Visualization.CustomFolderUiEditor;
 using torneTec.Visualization.PropertyGrid;
-using torneTec.Visualization.FileDialogEditor;
-using torneTec.ConfigurationDesk.Platform;
 
-using torneTec.PlatformObjects.DSLib;
 
 using torneTec.PlatformObjects.XCP;
 
 using DSPlatformMan = torneTec.PlatformManagement.Automation;
 using torneTec.Common.Automation;
-using torneTec.Visualization.HelpResolver;
 
 using torneTec.PlatformManagement;
-using torneTec.PlatformManagement.Foundation;
-using DEVICELib;
-using CmnDSTypes;
 
 namespace torneTec.PlatformObjects
 {
@@ -56,6 +46,7 @@ namespace torneTec.PlatformObjects
 	[ClassInterface( ClassInterfaceType.AutoDispatch )]
 	[ComDefaultInterface(typeof(torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings))]
 	[ComVisible(true)]
+	[Guid("7A36578B-657C-4A4F-A1E9-5B5E690CD37F")]
 	public class XCPonEthernetTLSettings : DSPlatformMan.IPmXCPonEthernetTransportLayerSettings, INotifyPropertyChanged
 	{
         #region Private Fields

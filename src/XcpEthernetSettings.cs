@@ -14,7 +14,6 @@ using torneTec.Common.Automation;
 using torneTec.PlatformManagement.Automation;
 using torneTec.PlatformObjects;
 using torneTec.Visualization.PropertyGrid;
-using torneTec.PlatformObjects.ToolboxWrapper;
 using torneTec.Visualization;
 
 namespace torneTec.PlatformObjects

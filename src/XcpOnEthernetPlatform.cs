@@ -16,7 +16,6 @@ using torneTec.Common.Automation;
 using torneTec.Common.InterfaceDefinitions.DeviceInterfacesLib;
 using torneTec.Visualization;
 using torneTec.Visualization.PropertyGrid;
-using torneTec.PlatformObjects.Ethernet;
 using torneTec.PlatformObjects.XCP;
 
 using IPmXCPonEthernetPlatform = torneTec.PlatformManagement.Automation.IPmXCPonEthernetPlatform;

@@ -272,5 +272,59 @@ namespace torneTec.PlatformObjects.Properties {
                 return ResourceManager.GetString("XCP_START_UNPLUGGED_NAME", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancel.
+        /// </summary>
+        internal static string DLG_CANCEL {
+            get {
+                return ResourceManager.GetString("DLG_CANCEL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to OK.
+        /// </summary>
+        internal static string DLG_OK {
+            get {
+                return ResourceManager.GetString("DLG_OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Network Adapter Selection.
+        /// </summary>
+        internal static string NETWORK_ADAPTER_DLG_CAPTION {
+            get {
+                return ResourceManager.GetString("NETWORK_ADAPTER_DLG_CAPTION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to IP Address.
+        /// </summary>
+        internal static string NETWORK_ADAPTER_IP_name {
+            get {
+                return ResourceManager.GetString("NETWORK_ADAPTER_IP_name", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MAC Address.
+        /// </summary>
+        internal static string NETWORK_ADAPTER_MACADDR_name {
+            get {
+                return ResourceManager.GetString("NETWORK_ADAPTER_MACADDR_name", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Network Adapter.
+        /// </summary>
+        internal static string NETWORK_ADAPTER_name {
+            get {
+                return ResourceManager.GetString("NETWORK_ADAPTER_name", resourceCulture);
+            }
+        }
     }
 }
