@@ -155,12 +155,20 @@ namespace torneTec.PlatformObjects.Tests
         {
             XcpOnEthernetPlatform platform = new XcpOnEthernetPlatform();
             IPmXCPonEthernetPlatform automation = platform;
-            Task<ConnectionState> call = Task.Run(() => { automation.Connect(); return automation.ConnectionState; });
+            Task<ConnectionState> call = Task.Run(() =>
+            {
+                automation.Connect();
+                automation.StartMeasurement();
+                Assert.Throws<InvalidOperationException>(() => automation.XCPonEthernetSettings.ECUPort = 1000);
+                return automation.ConnectionState;
+            });
             while (!call.IsCompleted) Application.DoEvents();
             Assert.Equal(ConnectionState.Connected, call.Result);
+            Assert.Equal(MeasurementState.MeasurementRunning, automation.MeasurementState);
             Assert.Same(platform.EthernetSettings, automation.EthernetSettings);
             Assert.Equal(PlatformType.XcpOnEthernet, automation.Type);
-            Assert.Throws<InvalidOperationException>(() => automation.XCPonEthernetSettings.ECUPort = 1000);
+            automation.Disconnect();
+            Assert.Equal(MeasurementState.MeasurementStopped, automation.MeasurementState);
         }
 
         [Fact]
@@ -171,8 +179,10 @@ namespace torneTec.PlatformObjects.Tests
             foreach (var e in typeof(XcpOnEthernetPlatform).GetEvents().Where(e => e.Name.StartsWith("Platform")))
             {
                 string name = e.Name;
-                e.AddEventHandler(platform, new EventHandler<EventArgs>((s, a) => raised.Add(name)));
+                e.AddEventHandler(platform, new EventHandler<EventArgs>((s, a) => { Assert.Same(platform, s); raised.Add(name); }));
             }
+            ((IPmXCPonEthernetPlatform)platform).Connect();
+            Assert.Equal(new[] { "PlatformConnected", "PlatformPlugged" }, raised);
             foreach (var m in typeof(XcpOnEthernetPlatform).GetMethods().Where(m => m.Name.StartsWith("OnPlatform")))
             {
                 raised.Clear();

@@ -109,6 +109,8 @@ namespace torneTec.PlatformObjects.Tests
             Assert.Equal("127.0.0.1", platform.XCPonEthernetSettings.ECUIPAddress);
             platform.XCPonEthernetTransportLayerSettings.EthernetSendBufferSize = 10;
             Assert.Equal(1024, platform.XCPonEthernetTransportLayerSettings.EthernetSendBufferSize);
+            platform.SetDevicePropertyValue("EthProtocol", "CAN");
+            Assert.Throws<ArgumentException>(() => platform.EthernetSettings.EthernetProtocol);
         }
     }
 }
