@@ -61,6 +61,7 @@ namespace torneTec.PlatformObjects
 						netAdapter.Select();
 					}
 				}
+				dlg.Dispose();
 			}
 
 			// The same object is always returned, so the grid sees no value change; the selection
