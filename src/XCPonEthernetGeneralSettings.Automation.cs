@@ -19,7 +19,7 @@ namespace torneTec.PlatformObjects
         /// <summary>
         /// Throws an <see cref="InvalidOperationException" /> if the host currently disallows configuration changes.
         /// </summary>
-        private static void CheckUsingModifyLocation()
+        private static void CheckIfConfigurationAllowed()
         {
             // Changes are refused only when the host has stored an array of exactly two items
             // under this key, the first being false and the second a string. Any other shape lets
@@ -75,7 +75,7 @@ namespace torneTec.PlatformObjects
                 {
                     using (new AutomationFlag(true))
                     {
-                        CheckUsingModifyLocation();
+                        CheckIfConfigurationAllowed();
                         this.EnablePlatform = value;
                     }
                 }
@@ -111,7 +111,7 @@ namespace torneTec.PlatformObjects
                 {
                     using (new AutomationFlag(true))
                     {
-                        CheckUsingModifyLocation();
+                        CheckIfConfigurationAllowed();
                         this.EnableResynchronizePlatform = value;
                     }
                 }
@@ -150,7 +150,7 @@ namespace torneTec.PlatformObjects
                 {
                     using (new AutomationFlag(true))
                     {
-                        CheckUsingModifyLocation();
+                        CheckIfConfigurationAllowed();
                         // The write goes straight to the base member for the same reason, and
                         // still only after the lock check.
                         base.ModelIsExecutedInRealTime = value;
@@ -188,7 +188,7 @@ namespace torneTec.PlatformObjects
                 {
                     using (new AutomationFlag(true))
                     {
-                        CheckUsingModifyLocation();
+                        CheckIfConfigurationAllowed();
                         // The assignment goes through StartUnplugged of the main part, which writes
                         // the device property.
                         this.StartUnplugged = value;
