@@ -222,7 +222,7 @@ namespace torneTec.PlatformObjects
         object correctedPropertyValue = null;
         // True means verification did not throw and the value will be written; false skips the
         // write entirely.
-        bool throwException = true;
+        bool bAllowSetting = true;
         try
         {
           // A failed cast also ends up in the catch below.
@@ -240,12 +240,12 @@ namespace torneTec.PlatformObjects
           }
           else
           {
-            throwException = false;
+            bAllowSetting = false;
           }
         }
 
         // continue
-        if (throwException == true)
+        if (bAllowSetting == true)
         {
           // was there a correction during verification?
           if (correctedPropertyValue != null)

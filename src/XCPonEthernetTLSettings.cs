@@ -285,7 +285,7 @@ namespace torneTec.PlatformObjects
                 IXcpPlatformBase XCP;
                 object proposedValue = value;
                 object fixedValue = null; // The XCP platform will set this parameter.
-                bool platformFault = true;
+                bool bAllowSetting = true;
 
                 // The device object is cast to IXcpPlatformBase for verification only; the write
                 // itself goes through the platform's SetDevicePropertyValue.
@@ -306,12 +306,12 @@ namespace torneTec.PlatformObjects
                     }
 
                     // Abort silently otherwise.
-                    platformFault = false;
+                    bAllowSetting = false;
                 }
-                // platformFault stays true only when verification ran without throwing. In the
+                // bAllowSetting stays true only when verification ran without throwing. In the
                 // interactive case where verification threw, nothing is written, yet the change
                 // event below still fires, so the grid re-reads the unchanged device value.
-                if (platformFault)
+                if (bAllowSetting)
                 {
                     // A non-null fixedValue means the device rejected the proposal. Automation
                     // gets an ArgumentException, while the grid silently writes the device's
@@ -394,7 +394,7 @@ namespace torneTec.PlatformObjects
                 IXcpPlatformBase XCP;
                 object proposedValue = value;
                 object fixedValue = null; // The XCP platform will set this parameter.
-                bool platformFault = true;
+                bool bAllowSetting = true;
 
                 try
                 {
@@ -412,11 +412,11 @@ namespace torneTec.PlatformObjects
                     }
 
                     // Abort silently otherwise.
-                    platformFault = false;
+                    bAllowSetting = false;
                 }
                 // The value is written only when verification completed. A non-null correction
                 // either aborts automation or replaces the typed value.
-                if (platformFault)
+                if (bAllowSetting)
                 {
                     if (fixedValue != null)
                     {
@@ -541,7 +541,7 @@ namespace torneTec.PlatformObjects
                 IXcpPlatformBase XCP;
                 object proposedValue = value;
                 object fixedValue = null; // The XCP platform will set this parameter.
-                bool platformFault = true;
+                bool bAllowSetting = true;
 
                 try
                 {
@@ -559,11 +559,11 @@ namespace torneTec.PlatformObjects
                     }
 
                     // Abort silently otherwise.
-                    platformFault = false;
+                    bAllowSetting = false;
                 }
                 // Writing happens only after verification returned normally. In the grid, a
                 // verification exception leaves the device value as it was.
-                if (platformFault)
+                if (bAllowSetting)
                 {
                     if (fixedValue != null)
                     {
