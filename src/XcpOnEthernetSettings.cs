@@ -163,7 +163,7 @@ namespace torneTec.PlatformObjects
             {
                 // Fallback value: any exception from reading the platform's state is swallowed,
                 // and this value is returned instead.
-                ConnectionState connectionState = (ConnectionState)1;
+                ConnectionState connectionState = ConnectionState.Disconnected;
                 try
                 {
                     connectionState = m_platform.ConnectionState;
@@ -200,7 +200,7 @@ namespace torneTec.PlatformObjects
         /// <summary>
         /// The IP address of the ECU target.
         /// </summary>
-        [DependencyInvokeBinding("ConnectionState", (ConnectionState)1)]
+        [DependencyInvokeBinding("ConnectionState", ConnectionState.Disconnected)]
         [HelpID(50393096)]
         [LocalizableDisplayName("IP_ADDRESS_REMOTE_name", "torneTec.PlatformObjects.Properties.Resources", "torneTec.Platform.XcpOnEthernetDeviceExtension")]
         [LocalizableDescription("IP_ADDRESS_REMOTE_descr", "torneTec.PlatformObjects.Properties.Resources", "torneTec.Platform.XcpOnEthernetDeviceExtension")]
@@ -263,7 +263,7 @@ namespace torneTec.PlatformObjects
         [HelpID(50393097)]
         [SortOrder(-6)]
         [LocalizableDescription("PORT_REMOTE_descr", "torneTec.PlatformObjects.Properties.Resources", "torneTec.Platform.XcpOnEthernetDeviceExtension")]
-        [DependencyInvokeBinding("ConnectionState", (ConnectionState)1)]
+        [DependencyInvokeBinding("ConnectionState", ConnectionState.Disconnected)]
         public int ECUPort
         {
             get
@@ -295,7 +295,7 @@ namespace torneTec.PlatformObjects
                 try
                 {
                     xcp = (IXcpPlatformBase)this.m_platform.Device;
-                    xcp.VerifyPropertyValue(33554437, val, ref correctedValue);
+                    xcp.VerifyPropertyValue((int)torneTec.PlatformManagement.PlatformPropID.PP_XCP_PORT_NUMBER, val, ref correctedValue);
                     bAllowSetting =  true;
                 }
                 catch (Exception ex)
