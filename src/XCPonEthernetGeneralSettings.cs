@@ -182,10 +182,10 @@ namespace torneTec.PlatformObjects
                     // this string.
                     STAInvoker.STACallWrapper<bool> d = (STAInvoker.STACallWrapper<bool>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.get_ConfirmAutomaticPageSwitch");
-                    // Call returns object, so the result is unboxed back to bool. The delegate
+                    // Call returns the bool that the delegate reads. The delegate
                     // runs this accessor again, and the else branch does the actual read once
                     // InvokeRequired is false.
-                    return (bool)m_STAInvoker.Call(d);
+                    return m_STAInvoker.Call(d);
                 }
                 else
                 {
@@ -210,7 +210,7 @@ namespace torneTec.PlatformObjects
                     // value is passed to Call as the argument for the setter when it runs again.
                     STAInvoker.STACallWrapperVoid<bool> d = (STAInvoker.STACallWrapperVoid<bool>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapperVoid<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.set_ConfirmAutomaticPageSwitch");
-                    m_STAInvoker.Call(d, (bool)value);
+                    m_STAInvoker.Call(d, value);
                 }
                 else
                 {
@@ -264,7 +264,7 @@ namespace torneTec.PlatformObjects
                     // be get_VerifyPageConsistency for the delegate to come back to this getter.
                     STAInvoker.STACallWrapper<bool> d = (STAInvoker.STACallWrapper<bool>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.get_VerifyPageConsistency");
-                    return (bool)m_STAInvoker.Call(d);
+                    return m_STAInvoker.Call(d);
                 }
                 else
                 {
@@ -283,7 +283,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapperVoid<bool> d = (STAInvoker.STACallWrapperVoid<bool>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapperVoid<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.set_VerifyPageConsistency");
-                    m_STAInvoker.Call(d, (bool)value);
+                    m_STAInvoker.Call(d, value);
                 }
                 else
                 {
@@ -325,9 +325,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapper<InitialPageType> d = (STAInvoker.STACallWrapper<InitialPageType>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<InitialPageType>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.get_InitialPage");
-                    // The boxed object from Call is cast back to InitialPageType. That cast only
-                    // works if the re-invoked getter returned that enum.
-                    return (InitialPageType)m_STAInvoker.Call(d);
+                    return m_STAInvoker.Call(d);
                 }
                 else
                 {
@@ -348,7 +346,7 @@ namespace torneTec.PlatformObjects
                     // CreateDelegate cannot bind to set_InitialPage.
                     STAInvoker.STACallWrapperVoid<InitialPageType> d = (STAInvoker.STACallWrapperVoid<InitialPageType>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapperVoid<InitialPageType>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.set_InitialPage");
-                    m_STAInvoker.Call(d, (InitialPageType)value);
+                    m_STAInvoker.Call(d, value);
                 }
                 else
                 {
@@ -389,8 +387,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapper<bool> d = (STAInvoker.STACallWrapper<bool>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.get_CrossRead");
-                    // The bool is unboxed from Call's object result.
-                    return (bool)m_STAInvoker.Call(d);
+                    return m_STAInvoker.Call(d);
                 }
                 else
                 {
@@ -408,7 +405,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapperVoid<bool> d = (STAInvoker.STACallWrapperVoid<bool>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapperVoid<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.set_CrossRead");
-                    m_STAInvoker.Call(d, (bool)value);
+                    m_STAInvoker.Call(d, value);
                 }
                 else
                 {
@@ -450,8 +447,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapper<OnlineCalibrationBehavior> d = (STAInvoker.STACallWrapper<OnlineCalibrationBehavior>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<OnlineCalibrationBehavior>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.get_StartOnlineCalibrationBehavior");
-                    // Unboxes the enum result returned by the marshalled call.
-                    return (OnlineCalibrationBehavior)m_STAInvoker.Call(d);
+                    return m_STAInvoker.Call(d);
                 }
                 else
                 {
@@ -470,7 +466,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapperVoid<OnlineCalibrationBehavior> d = (STAInvoker.STACallWrapperVoid<OnlineCalibrationBehavior>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapperVoid<OnlineCalibrationBehavior>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.set_StartOnlineCalibrationBehavior");
-                    m_STAInvoker.Call(d, (OnlineCalibrationBehavior)value);
+                    m_STAInvoker.Call(d, value);
                 }
                 else
                 {
@@ -512,8 +508,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapper<OnlineCalibrationBehavior> d = (STAInvoker.STACallWrapper<OnlineCalibrationBehavior>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<OnlineCalibrationBehavior>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.get_ResumeOnlineCalibrationBehavior");
-                    // The cast back to OnlineCalibrationBehavior mirrors the start variant.
-                    return (OnlineCalibrationBehavior)m_STAInvoker.Call(d);
+                    return m_STAInvoker.Call(d);
                 }
                 else
                 {
@@ -532,7 +527,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapperVoid<OnlineCalibrationBehavior> d = (STAInvoker.STACallWrapperVoid<OnlineCalibrationBehavior>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapperVoid<OnlineCalibrationBehavior>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.set_ResumeOnlineCalibrationBehavior");
-                    m_STAInvoker.Call(d, (OnlineCalibrationBehavior)value);
+                    m_STAInvoker.Call(d, value);
                 }
                 else
                 {
@@ -575,8 +570,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapper<AutomaticReconnectBehavior> d = (STAInvoker.STACallWrapper<AutomaticReconnectBehavior>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<AutomaticReconnectBehavior>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.get_AutomaticReconnectBehavior");
-                    // Unboxes the marshalled result to the reconnect enum.
-                    return (AutomaticReconnectBehavior)m_STAInvoker.Call(d);
+                    return m_STAInvoker.Call(d);
                 }
                 else
                 {
@@ -595,7 +589,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapperVoid<AutomaticReconnectBehavior> d = (STAInvoker.STACallWrapperVoid<AutomaticReconnectBehavior>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapperVoid<AutomaticReconnectBehavior>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.set_AutomaticReconnectBehavior");
-                    m_STAInvoker.Call(d, (AutomaticReconnectBehavior)value);
+                    m_STAInvoker.Call(d, value);
                 }
                 else
                 {
@@ -635,8 +629,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapper<bool> d = (STAInvoker.STACallWrapper<bool>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.get_DisplayStatusInformation");
-                    // The bool is unboxed from Call.
-                    return (bool)m_STAInvoker.Call(d);
+                    return m_STAInvoker.Call(d);
                 }
                 else
                 {
@@ -655,7 +648,7 @@ namespace torneTec.PlatformObjects
                 {
                     STAInvoker.STACallWrapperVoid<bool> d = (STAInvoker.STACallWrapperVoid<bool>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapperVoid<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.set_DisplayStatusInformation");
-                    m_STAInvoker.Call(d, (bool)value);
+                    m_STAInvoker.Call(d, value);
                 }
                 else
                 {
@@ -704,7 +697,7 @@ namespace torneTec.PlatformObjects
                         typeof(STAInvoker.STACallWrapper<bool, OnlineCalibrationBehavior>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.SupportsStartOnlineCalibrationBehavior");
                 // behavior is passed to Call so that the method, when it runs again, gets the same
                 // value.
-                return (bool)m_STAInvoker.Call(d, behavior);
+                return m_STAInvoker.Call(d, behavior);
             }
             else
             {
@@ -736,8 +729,8 @@ namespace torneTec.PlatformObjects
                 STAInvoker.STACallWrapper<bool, OnlineCalibrationBehavior> d = 
                     (STAInvoker.STACallWrapper<bool, OnlineCalibrationBehavior>)Delegate.CreateDelegate(
                         typeof(STAInvoker.STACallWrapper<bool, OnlineCalibrationBehavior>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetGeneralSettings.SupportsResumeOnlineCalibrationBehavior");
-                // The argument travels through Call, and the boxed result is unboxed to bool.
-                return (bool)m_STAInvoker.Call(d, behavior);
+                // The argument travels through Call, which returns the query's bool.
+                return m_STAInvoker.Call(d, behavior);
             }
             else
             {

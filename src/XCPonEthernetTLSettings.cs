@@ -666,7 +666,7 @@ namespace torneTec.PlatformObjects
                     // The delegate is bound by the explicit interface accessor's full method name,
                     // so renaming the interface or its namespace breaks this lookup at run time.
                     STAInvoker.STACallWrapper<int> staCallWrapper = (STAInvoker.STACallWrapper<int>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<int>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_EthernetReceiveBufferSize");
-                    return (int)this.m_STAInvoker.Call(staCallWrapper);
+                    return this.m_STAInvoker.Call(staCallWrapper);
                 }
                 int returnValue;
                 // The public property is read inside an AutomationFlag scope, which the using
@@ -720,7 +720,7 @@ namespace torneTec.PlatformObjects
                 if (this.m_STAInvoker.InvokeRequired)
                 {
                     STAInvoker.STACallWrapper<int> staCallWrapper = (STAInvoker.STACallWrapper<int>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<int>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_EthernetSendBufferSize");
-                    return (int)this.m_STAInvoker.Call(staCallWrapper);
+                    return this.m_STAInvoker.Call(staCallWrapper);
                 }
                 int returnValue;
                 using (new AutomationFlag(true))
@@ -766,7 +766,7 @@ namespace torneTec.PlatformObjects
                 if (this.m_STAInvoker.InvokeRequired)
                 {
                     STAInvoker.STACallWrapper<int> staCallWrapper = (STAInvoker.STACallWrapper<int>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<int>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_MessageBufferSize");
-                    return (int)this.m_STAInvoker.Call(staCallWrapper);
+                    return this.m_STAInvoker.Call(staCallWrapper);
                 }
                 int returnValue;
                 using (new AutomationFlag(true))
@@ -810,7 +810,7 @@ namespace torneTec.PlatformObjects
                 if (this.m_STAInvoker.InvokeRequired)
                 {
                     STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.XCPThreadPriority> staCallWrapper = (STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.XCPThreadPriority>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.XCPThreadPriority>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_CommunicationThreadPriority");
-                    return (torneTec.PlatformManagement.Automation.XCPThreadPriority)this.m_STAInvoker.Call(staCallWrapper);
+                    return this.m_STAInvoker.Call(staCallWrapper);
                 }
                 torneTec.PlatformManagement.Automation.XCPThreadPriority returnValue;
                 using (new AutomationFlag(true))
@@ -856,7 +856,7 @@ namespace torneTec.PlatformObjects
                 if (this.m_STAInvoker.InvokeRequired)
                 {
                     STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings> staCallWrapper = (STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_CounterSettings");
-                    return (torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings)this.m_STAInvoker.Call(staCallWrapper);
+                    return this.m_STAInvoker.Call(staCallWrapper);
                 }
                 torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings returnValue;
                 using (new AutomationFlag(true))
@@ -878,7 +878,7 @@ namespace torneTec.PlatformObjects
                 if (this.m_STAInvoker.InvokeRequired)
                 {
                     STAInvoker.STACallWrapper<bool> staCallWrapper = (STAInvoker.STACallWrapper<bool>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_InterpolateTimeStampValues");
-                    return (bool)this.m_STAInvoker.Call(staCallWrapper);
+                    return this.m_STAInvoker.Call(staCallWrapper);
                 }
                 bool returnValue;
                 using (new AutomationFlag(true))
@@ -922,7 +922,7 @@ namespace torneTec.PlatformObjects
                 if (this.m_STAInvoker.InvokeRequired)
                 {
                     STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging> staCallWrapper = (STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_TransportLayerLogging");
-                    return (torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging)this.m_STAInvoker.Call(staCallWrapper);
+                    return this.m_STAInvoker.Call(staCallWrapper);
                 }
                 torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging returnValue;
                 using (new AutomationFlag(true))

@@ -150,7 +150,7 @@ namespace torneTec.PlatformObjects
           // The lambda calls this same explicit getter again, and on the STA thread that call
           // takes the else branch.
           STAInvoker.STACallWrapper<EthernetProtocol> wrapper = new STAInvoker.STACallWrapper<EthernetProtocol>(() => ((IPmEthernetSettings)this).EthernetProtocol);
-          return (EthernetProtocol)m_STAInvoker.Call(wrapper);
+          return m_STAInvoker.Call(wrapper);
         }
         else
         {
