@@ -96,10 +96,7 @@ namespace torneTec.PlatformObjects
         /// </summary>
         public void Select()
         {
-            // SetDevicePropertyValue takes an object, so the IP string is passed boxed as the
-            // XCPTLNetwAdapter value.
-            object IPAddressValue = m_IP;
-            bool res = m_platform.SetDevicePropertyValue("XCPTLNetwAdapter", IPAddressValue);
+            bool res = m_platform.SetDevicePropertyValue("XCPTLNetwAdapter", m_IP);
             // The success flag is handed to the platform's EvalBool instead of being returned,
             // because Select is void.
             m_platform.EvalBool(res);

@@ -199,7 +199,6 @@ namespace torneTec.PlatformObjects
 			get
 			{
 				object val; //the string value is expected in val
-                DSPlatformMan.XCPThreadPriority result = DSPlatformMan.XCPThreadPriority.XCP_TP_NORMAL;
 
 				// Don't use this.m_platform.Device directly.
 				bool res = m_platform.GetDevicePropertyValue("XcpTLThreadPrio" , out val);
@@ -207,8 +206,7 @@ namespace torneTec.PlatformObjects
 				m_platform.EvalBool(res);
 
                 //translate string value to enum value
-                result = this.TranslatePriority((string)val);
-                return result;
+                return this.TranslatePriority((string)val);
 			}
 			set
 			{
@@ -668,14 +666,12 @@ namespace torneTec.PlatformObjects
                     STAInvoker.STACallWrapper<int> staCallWrapper = (STAInvoker.STACallWrapper<int>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<int>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_EthernetReceiveBufferSize");
                     return this.m_STAInvoker.Call(staCallWrapper);
                 }
-                int returnValue;
                 // The public property is read inside an AutomationFlag scope, which the using
                 // statement disposes afterwards, even when the read throws.
                 using (new AutomationFlag(true))
                 {
-                    returnValue = EthernetReceiveBufferSize;
+                    return EthernetReceiveBufferSize;
                 }
-                return returnValue;
             }
             set
             {
@@ -722,12 +718,10 @@ namespace torneTec.PlatformObjects
                     STAInvoker.STACallWrapper<int> staCallWrapper = (STAInvoker.STACallWrapper<int>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<int>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_EthernetSendBufferSize");
                     return this.m_STAInvoker.Call(staCallWrapper);
                 }
-                int returnValue;
                 using (new AutomationFlag(true))
                 {
-                    returnValue = EthernetSendBufferSize;
+                    return EthernetSendBufferSize;
                 }
-                return returnValue;
             }
             set
             {
@@ -768,12 +762,10 @@ namespace torneTec.PlatformObjects
                     STAInvoker.STACallWrapper<int> staCallWrapper = (STAInvoker.STACallWrapper<int>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<int>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_MessageBufferSize");
                     return this.m_STAInvoker.Call(staCallWrapper);
                 }
-                int returnValue;
                 using (new AutomationFlag(true))
                 {
-                    returnValue = MessageBufferSize;
+                    return MessageBufferSize;
                 }
-                return returnValue;
             }
             set
             {
@@ -812,12 +804,10 @@ namespace torneTec.PlatformObjects
                     STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.XCPThreadPriority> staCallWrapper = (STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.XCPThreadPriority>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.XCPThreadPriority>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_CommunicationThreadPriority");
                     return this.m_STAInvoker.Call(staCallWrapper);
                 }
-                torneTec.PlatformManagement.Automation.XCPThreadPriority returnValue;
                 using (new AutomationFlag(true))
                 {
-                    returnValue = CommunicationThreadPriority;
+                    return CommunicationThreadPriority;
                 }
-                return returnValue;
             }
             set
             {
@@ -858,12 +848,10 @@ namespace torneTec.PlatformObjects
                     STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings> staCallWrapper = (STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_CounterSettings");
                     return this.m_STAInvoker.Call(staCallWrapper);
                 }
-                torneTec.PlatformManagement.Automation.IPmXCPonEthernetCounterSettings returnValue;
                 using (new AutomationFlag(true))
                 {
-                    returnValue = CounterSettings;
+                    return CounterSettings;
                 }
-                return returnValue;
             }
         }
 
@@ -880,12 +868,10 @@ namespace torneTec.PlatformObjects
                     STAInvoker.STACallWrapper<bool> staCallWrapper = (STAInvoker.STACallWrapper<bool>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<bool>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_InterpolateTimeStampValues");
                     return this.m_STAInvoker.Call(staCallWrapper);
                 }
-                bool returnValue;
                 using (new AutomationFlag(true))
                 {
-                    returnValue = InterpolateTimeStampValues;
+                    return InterpolateTimeStampValues;
                 }
-                return returnValue;
             }
             set
             {
@@ -924,14 +910,12 @@ namespace torneTec.PlatformObjects
                     STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging> staCallWrapper = (STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging>), this, "torneTec.PlatformManagement.Automation.IPmXCPonEthernetTransportLayerSettings.get_TransportLayerLogging");
                     return this.m_STAInvoker.Call(staCallWrapper);
                 }
-                torneTec.PlatformManagement.Automation.IPmCalibrationPlatformTransportLayerLogging returnValue;
                 using (new AutomationFlag(true))
                 {
                     // The container is read inside the automation scope for consistency with the
                     // other getters, though the public getter only returns a field.
-                    returnValue = TransportLayerLogging;
+                    return TransportLayerLogging;
                 }
-                return returnValue;
             }
         }
 

@@ -154,13 +154,11 @@ namespace torneTec.PlatformObjects
         }
         else
         {
-          EthernetProtocol ret;
           // The using block disposes the flag even when the getter throws.
           using (AutomationFlag flag = new AutomationFlag(true))
           {
-            ret = EthernetProtocol;
+            return EthernetProtocol;
           }
-          return ret;
         }
       }
       set

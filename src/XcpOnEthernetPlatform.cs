@@ -141,8 +141,7 @@ namespace torneTec.PlatformObjects
             // Builds the GUID from the same fixed hyphenated string on every call, so repeated
             // calls return equal values. A Guid is a value type, so each caller receives its own
             // copy of the result.
-            Guid guid = new Guid("C6F3A2AC-3D85-4ECB-BF26-2798682B8F9D");
-            return guid;
+            return new Guid("C6F3A2AC-3D85-4ECB-BF26-2798682B8F9D");
         }
         /// <summary>
         /// Gets the provided Platform Type identifier.
