@@ -37,7 +37,7 @@ namespace torneTec.PlatformObjects
         INotifyPropertyChanged, IConnectionEvents, ICalibrationEvents, IMeasurementEvents,
         IConnectionDeviceEvents, ICalibrationDeviceEvents, IMeasurementDeviceEvents
     {
-        #region Ресурсы
+        #region Resources
 
         /// <summary>
         /// Name of namespace with resource file
